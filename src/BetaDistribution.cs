@@ -41,7 +41,7 @@ namespace BaseStatistic
         /// </summary>
         private double Fraction(double a, double b, double x)
         {
-            double alpha = 0;
+            double previousTn = 0;
             double Dn = 1;
             double Qminus = 0;
             double Qn = 1;
@@ -67,10 +67,10 @@ namespace BaseStatistic
                 twon = n * (b - n) * x * Dn / ((anPlus - 1) * anPlus);
                 Qn = Qminus + twon * Qn;
                 Pn = Pn_minus1 + twon * Pn;
-                alpha = Tn;
+                previousTn = Tn;
                 Dn = 1 / Pn;
                 Tn = Qn * Dn;
-            } while (Math.Abs(alpha) != Math.Abs(Tn));
+            } while (Math.Abs(previousTn) != Math.Abs(Tn));
 
             // Prefactor x^a (1-x)^b / (a B(a,b)) is evaluated in log space to avoid underflow for
             // large a or b.
@@ -97,8 +97,8 @@ namespace BaseStatistic
 
             if (useMathNet)
             {
-                MathNet.Numerics.Distributions.BetaDistribution b = new MathNet.Numerics.Distributions.BetaDistribution(a, this.b);
-                return b.CumulativeDistribution(x);
+                MathNet.Numerics.Distributions.BetaDistribution mathNetBeta = new MathNet.Numerics.Distributions.BetaDistribution(a, b);
+                return mathNetBeta.CumulativeDistribution(x);
             }
 
             // The fraction converges quickly only below (a+1)/(a+b+2); above it the symmetry

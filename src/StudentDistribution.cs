@@ -39,16 +39,16 @@ namespace BaseStatistic
 
                 if (useMathNet)
                 {
-                    MathNet.Numerics.Distributions.StudentsTDistribution h = new MathNet.Numerics.Distributions.StudentsTDistribution(Convert.ToInt32(degreesOfFreedom));
-                    return h.CumulativeDistribution(x);
+                    MathNet.Numerics.Distributions.StudentsTDistribution studentT = new MathNet.Numerics.Distributions.StudentsTDistribution(Convert.ToInt32(degreesOfFreedom));
+                    return studentT.CumulativeDistribution(x);
                 }
                 else
                 {
-                    BaseStatistic.BetaDistribution M = new BetaDistribution(0.5 * degreesOfFreedom, 0.5);
-                    M.UseMathNet = false;
+                    BaseStatistic.BetaDistribution beta = new BetaDistribution(0.5 * degreesOfFreedom, 0.5);
+                    beta.UseMathNet = false;
                     // V is the one-sided tail: P(T < -|x|) = 0.5 * I_{n/(n+x*x)}(n/2, 1/2); e.g.
                     // n=1, x=1 gives I_{0.5}(0.5,0.5)/2 = 0.25.
-                    V = 0.5* M.Value(degreesOfFreedom/(degreesOfFreedom+x*x));
+                    V = 0.5* beta.Value(degreesOfFreedom/(degreesOfFreedom+x*x));
 
                     if (x>0)
                     {
@@ -82,11 +82,11 @@ namespace BaseStatistic
             double X;
             double H;
 
-            BaseStatistic.BetaDistribution O = new BetaDistribution(0.5, 0.5 * degreesOfFreedom);
-            O.UseMathNet = useMathNet;
+            BaseStatistic.BetaDistribution beta = new BetaDistribution(0.5, 0.5 * degreesOfFreedom);
+            beta.UseMathNet = useMathNet;
             // |1-2p| is the two-sided central probability, inverted through Beta(1/2, n/2) and
             // mapped back with t = sqrt(n X/(1-X)).
-            X = O.Inverse(Math.Abs(1-2*p));
+            X = beta.Inverse(Math.Abs(1-2*p));
             H = Math.Sqrt(degreesOfFreedom*X/(1-X));
 
             // Sign follows the side of the median, since the distribution is symmetric about zero.
