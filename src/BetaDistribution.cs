@@ -74,9 +74,7 @@ namespace BaseStatistic
 
             // Prefactor x^a (1-x)^b / (a B(a,b)) is evaluated in log space to avoid underflow for
             // large a or b.
-            double BetaFraction = (Tn * Math.Exp(a * Math.Log(x) + b * Math.Log((1 - x)) - LogBeta)) / a;
-
-            return BetaFraction;
+            return (Tn * Math.Exp(a * Math.Log(x) + b * Math.Log(1 - x) - LogBeta)) / a;
         }
 
 

@@ -19,7 +19,7 @@ namespace BaseStatistic
                 throw new MathException("Степень свободы в распределения Стьюдента должна быть положительной величиной");
             }
 
-            this.degreesOfFreedom = Convert.ToDouble(DegreesOfFreedom);
+            this.degreesOfFreedom = DegreesOfFreedom;
         }
 
         /// <summary>
